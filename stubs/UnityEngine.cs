@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine: only what the game's scripts, the start and the tests call.
 // Scenes are built in code, and Engine runs the frames, Invokes and Destroys as the engine would.
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -87,7 +88,7 @@ namespace UnityEngine {
 		public static void Quit () { Engine.quit = true; }
 	}
 
-	public class Transform {
+	public class Transform : IEnumerable<Transform> {
 		public Vector3 position;
 		public readonly GameObject gameObject;
 		readonly List<Transform> children = new List<Transform> ();
@@ -103,6 +104,7 @@ namespace UnityEngine {
 		}
 		//foreach projde prime deti
 		public IEnumerator<Transform> GetEnumerator () { return children.ToList ().GetEnumerator (); }
+		IEnumerator IEnumerable.GetEnumerator () { return GetEnumerator (); }
 	}
 
 	public class GameObject : Object {
