@@ -51,8 +51,7 @@ public class guiskript : MonoBehaviour {
 	public void pauseGame () {
 		gamepaused = !gamepaused;
 		if (gamepaused) {
-			// Starts at 1, so dalsiToasty[0] stays active while paused.
-			for(int i = 1; i < dalsiToasty.Length; i++) {
+			for(int i = 0; i < dalsiToasty.Length; i++) {
 				dalsiToasty[i].SetActive(false);
 			}
 			// With timeScale at 0, Time.time stops advancing, so the timer in Update also stops

@@ -188,7 +188,7 @@ public class GameTests {
 		string shown = gui.casLabel.text;
 		Assert.Equal (0, Time.timeScale);
 		Assert.Equal (new[] { false, false, false, true }, gui.tlacitka.Select (t => t.activeSelf));
-		Assert.False (gui.dalsiToasty[1].activeSelf);
+		Assert.All (gui.dalsiToasty, t => Assert.False (t.activeSelf));
 		Engine.Run (5);
 		Assert.Equal (shown, gui.casLabel.text);
 
