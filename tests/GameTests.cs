@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// one test a job, through the scenes of example/ and the engine's frames
+// each test follows one thing the player does, through the scenes of example/ and the engine's frames
 public class GameTests {
 	readonly StringWriter output = new StringWriter ();
 
