@@ -148,9 +148,7 @@ public class GameTests {
 
 	[Fact]
 	public void RatingPromptRatedDeclinedAndRemind () {
-		Start ();
-		Engine.Run (3);
-		Assert.Null (AndroidRateUsPopUp.open);
+		AssertNoPromptAtMenuStart ();
 
 		Assert.NotNull (PromptAfterSixGames ());
 		Assert.True (Program.Do ("RATED"));
